@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using Xunit;
+
+// One class: the scene and standard output are shared, so the tests run one at a time.
+public class GameTests
+{
+    readonly StringWriter log = new StringWriter();
+
+    public GameTests()
+    {
+        Console.SetOut(log);
+        Program.Build();
+    }
+
+    static string Run(params string[] commands)
+    {
+        string state = null;
+        Array.ForEach(commands, c => state = Program.Run(c));
+        return state;
+    }
+
+    [Fact]
+    public void KeypadReportsAWrongGuessThenAcceptsThePassword()
+    {
+        Assert.Contains("slots _ _ _ _", Run("click 4", "click 7", "click 3", "click 1", "click Guess"));
+        Assert.Contains("4 7 3 1  △ 1个   ○ 2个", log.ToString());
+        Run("click 4", "click 3", "click 7", "click 8", "click Guess");
+        Assert.Contains("正确", log.ToString());
+    }
+
+    [Fact]
+    public void KeypadIgnoresAnEarlyGuessAndAFifthDigit()
+    {
+        Assert.Contains("slots 4 3 7 _", Run("click 4", "click 3", "click 7", "click Guess"));
+        Assert.Contains("slots 4 3 7 1", Run("click 1", "click 2"));
+        Assert.DoesNotContain("△", log.ToString());
+    }
+}
