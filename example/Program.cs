@@ -8,10 +8,9 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    public static PlayerController player;
+    static PlayerController player;
+    static Transform bulletManager, numShow;
     public static Test mouse;
-    static Transform bulletManager;
-    static Transform numShow;
 
     public static void Main()
     {
@@ -23,9 +22,7 @@ public static class Program
         }
     }
 
-    /// <summary>
-    /// A new scene, with the Inspector's values and wiring, and its first frame.
-    /// </summary>
+    // A new scene, with the Inspector's values and wiring, and its first frame.
     public static void Build()
     {
         GameObject.scene.Clear();

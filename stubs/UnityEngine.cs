@@ -49,9 +49,9 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal static List<GameObject> scene = new List<GameObject>();
+        internal static List<GameObject> scene = new();
         static HashSet<(Collider2D, Collider2D)> touching = new();
-        internal List<Component> components = new List<Component>();
+        internal List<Component> components = new();
         public string tag = "Untagged";
         public bool activeSelf = true;
         public Transform transform;
@@ -88,9 +88,7 @@ namespace UnityEngine
 
         static List<T> Active<T>() => scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
 
-        /// <summary>
-        /// One frame: Start once, FixedUpdate, trigger contacts that begin, Update; then pressed keys clear.
-        /// </summary>
+        // One frame: Start once, FixedUpdate, trigger contacts that begin, Update; then pressed keys clear.
         public static void Frame()
         {
             List<MonoBehaviour> behaviours = Active<MonoBehaviour>();
@@ -129,7 +127,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        List<Transform> children = new List<Transform>();
+        List<Transform> children = new();
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 up => rotation * Vector3.up;
@@ -146,11 +144,7 @@ namespace UnityEngine
     {
         public float x, y;
 
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
+        public Vector2(float x, float y) => (this.x, this.y) = (x, y);
 
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
@@ -162,12 +156,7 @@ namespace UnityEngine
         public float x, y, z;
         public static Vector3 up => new Vector3(0, 1, 0);
 
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
+        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -179,13 +168,7 @@ namespace UnityEngine
         public float x, y, z, w;
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
+        public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
 
         // v + 2w(q × v) + 2q × (q × v), with q the vector part, taken as given and not normalized.
         public static Vector3 operator *(Quaternion q, Vector3 v)
@@ -201,27 +184,35 @@ namespace UnityEngine
     public static class Time
     {
         public static float fixedDeltaTime = 0.02f;
-        public static float deltaTime = 0.02f;
     }
 
     public enum KeyCode { J }
 
-    /// <summary>
-    /// The example holds axes and presses keys; pressed keys last one frame.
-    /// </summary>
+    // The example holds axes and presses keys; a pressed key lasts one frame.
     public static class Input
     {
-        public static Dictionary<string, float> axes = new Dictionary<string, float>();
-        public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        public static Dictionary<string, float> axes = new();
+        public static HashSet<KeyCode> keys = new();
 
         public static float GetAxisRaw(string axisName) => axes.GetValueOrDefault(axisName);
 
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
     }
 
+    // A prefab is Resources/<path>.prefab beside the program, one component type name a line; it
+    // loads as an asset, not a scene object.
     public static class Resources
     {
-        public static T Load<T>(string path) where T : Object => throw new System.NotImplementedException(path);
+        public static T Load<T>(string path) where T : Object
+        {
+            GameObject prefab = new GameObject(System.IO.Path.GetFileName(path));
+            GameObject.scene.Remove(prefab);
+            foreach (string line in System.IO.File.ReadAllLines(System.AppContext.BaseDirectory + "Resources/" + path + ".prefab"))
+            {
+                prefab.AddComponent(System.Type.GetType(line));
+            }
+            return prefab as T;
+        }
     }
 
     public static class Debug

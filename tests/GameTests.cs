@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 // One class: the scene and standard output are shared, so the tests run one at a time.
@@ -35,5 +36,21 @@ public class GameTests
         Assert.Contains("slots 4 3 7 _", Run("click 4", "click 3", "click 7", "click Guess"));
         Assert.Contains("slots 4 3 7 1", Run("click 1", "click 2"));
         Assert.DoesNotContain("△", log.ToString());
+    }
+
+    [Fact]
+    public void JFiresABulletThatFliesAlongThePlayersUpAndVanishesOnTheEnemy()
+    {
+        Assert.Contains("bullets [(0, 1.44)]", Run("key J", "frames 10"));
+        Assert.Contains("bullets [(0, 1.92)]", Run("frames 3"));
+        Assert.Contains("bullets [inactive]", Run("frames 1"));
+        Assert.Contains("bullets [inactive (-0.64, 0)]", Run("turn 0.7071 0.7071", "key J", "frames 5"));
+    }
+
+    [Fact]
+    public void ABulletFliesThroughAColliderNotTaggedEnemy()
+    {
+        new GameObject("Wall").AddComponent<Collider2D>().transform.position = new Vector3(0, 1, 0);
+        Assert.Contains("bullets [(0, 1.44)]", Run("key J", "frames 10"));
     }
 }
