@@ -33,6 +33,7 @@ public class PlayerController : MonoBehaviour
     {
         float inputX = Input.GetAxisRaw("Horizontal");
         float inputY = Input.GetAxisRaw("Vertical");
+        transform.position += new Vector3(inputX, inputY) * moveSpeed * Time.deltaTime;
 
         // Builds the quaternion from raw fields without normalizing; the bullet direction below
         // follows this rotation.

@@ -156,7 +156,7 @@ namespace UnityEngine
         public float x, y, z;
         public static Vector3 up => new Vector3(0, 1, 0);
 
-        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+        public Vector3(float x, float y, float z = 0) => (this.x, this.y, this.z) = (x, y, z);
 
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -184,6 +184,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float fixedDeltaTime = 0.02f;
+        public static float deltaTime = 0.02f;
     }
 
     public enum KeyCode { J }

@@ -53,4 +53,11 @@ public class GameTests
         new GameObject("Wall").AddComponent<Collider2D>().transform.position = new Vector3(0, 1, 0);
         Assert.Contains("bullets [(0, 1.44)]", Run("key J", "frames 10"));
     }
+
+    [Fact]
+    public void ThePlayerMovesWithTheAxes()
+    {
+        Assert.Contains("player (1, 0)", Run("axis Horizontal 1", "frames 10"));
+        Assert.Contains("player (1, -0.5)", Run("axis Horizontal 0", "axis Vertical -1", "frames 5"));
+    }
 }
