@@ -46,13 +46,16 @@ public class Test : MonoBehaviour, IPointerClickHandler
 
     void ButtonLeftClick()
     {
+        text.text = "左键";
     }
 
     void ButtonRightClick()
     {
+        text.text = "右键";
     }
 
     void ButtonMiddleClick()
     {
+        text.text = "中键";
     }
 }

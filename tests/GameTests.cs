@@ -60,4 +60,15 @@ public class GameTests
         Assert.Contains("player (1, 0)", Run("axis Horizontal 1", "frames 10"));
         Assert.Contains("player (1, -0.5)", Run("axis Horizontal 0", "axis Vertical -1", "frames 5"));
     }
+
+    [Fact]
+    public void EachMouseButtonShowsItsWordAndRunsTheInspectorsListeners()
+    {
+        bool inspectorListenerRan = false;
+        Program.mouse.leftClick.AddListener(() => inspectorListenerRan = true);
+        Assert.EndsWith("mouse 左键", Run("mouse Left"));
+        Assert.True(inspectorListenerRan);
+        Assert.EndsWith("mouse 右键", Run("mouse Right"));
+        Assert.EndsWith("mouse 中键", Run("mouse Middle"));
+    }
 }
