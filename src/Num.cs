@@ -79,15 +79,15 @@ public class Num : MonoBehaviour
 
     public void ErrorShow()
     {
-        int number = 0;
-        int number2 = 0;
+        int rightPlaces = 0;
+        int rightDigits = 0;
 
-        // number counts digits right in value and position.
+        // rightPlaces counts digits right in value and position, rightDigits those right in value.
         for (int i = 0; i < password.Count; i++)
         {
             if (password[i] == nums[i])
             {
-                number++;
+                rightPlaces++;
             }
         }
 
@@ -105,12 +105,12 @@ public class Num : MonoBehaviour
             if (tempNumList.Contains(password[i]))
             {
                 tempNumList.Remove(password[i]);
-                number2++;
+                rightDigits++;
             }
         }
 
         // Example: guess 4,7,3,1 gives △ 1 (the 4) and ○ 2 (7 and 3 out of place).
-        Debug.Log(nums[0] + " " + nums[1] + " " + nums[2] + " " + nums[3] + "  △ " + number + "个   ○ " + (number2 - number) + "个");
+        Debug.Log(nums[0] + " " + nums[1] + " " + nums[2] + " " + nums[3] + "  △ " + rightPlaces + "个   ○ " + (rightDigits - rightPlaces) + "个");
 
         for (int i = 0; i < nums.Count; i++)
         {
