@@ -58,7 +58,7 @@ public enum Element
 
 /// <summary>
 /// 子弹伤害统一借口
-/// 需要获取伤害数值的函数获得bullet对象，调用Datamage 
+/// 需要获取伤害数值的函数获得bullet对象，调用Damage
 /// </summary>
 public interface IDamage
 {
